@@ -33,7 +33,7 @@ public class ObjectDelete : MonoBehaviour
             PlayerPrefs.SetInt("Current Level", 1);
             PlayerPrefs.SetInt("Score", 0);
         }
-        else if (tag == "Finish" && Input.GetKey(KeyCode.Space))
+        else if (tag == "Finish" && Input.GetKey(KeyCode.Space) && sce.transform.position.y <= sce.ending)
         {
             
             currLvl = PlayerPrefs.GetInt("Current Level");
