@@ -51,14 +51,14 @@ namespace UnityEngine
             for (int i = 0; i < invokes.Count; i++)
             {
                 var inv = invokes[i];
-                if (inv.due <= now + 1e-4)
+                if (Due(inv.due))
                 {
                     invokes[i] = (inv.mb, inv.method, inv.due + inv.repeat, inv.repeat);
                     inv.mb.Send(inv.method);
                 }
             }
             SendAll("LateUpdate");
-            foreach (var go in toDestroy.Where(d => d.Value <= now + 1e-4).Select(d => d.Key).ToList())
+            foreach (var go in toDestroy.Where(d => Due(d.Value)).Select(d => d.Key).ToList())
             {
                 toDestroy.Remove(go);
                 objects.Remove(go);
@@ -91,6 +91,12 @@ namespace UnityEngine
                 }
             }
             touching = overlaps;
+        }
+
+        // Game time adds up in float steps, so a time within a hair of now is due
+        static bool Due(double time)
+        {
+            return time <= now + 1e-4;
         }
 
         static void SendAll(string method)
