@@ -98,6 +98,8 @@ public class GameTests
         var cam = GameObject.Find("Main Camera");
         cam.GetComponent<LeftSideEnemies>().spawnTime = cam.GetComponent<RightSideEnemies>().spawnTime = 0.1f;
         cam.GetComponent<itemsToGet>().spawnTime = cam.GetComponent<FoxMclouds>().spawnTime = 0.1f;
+        // The fox is a prefab, out of the scene
+        Engine.objects.Remove(GameObject.Find("Fox 2"));
         Play("space");
         var seen = Engine.objects.ToList();
         for (int frame = 0; frame < 100; frame++)
@@ -140,11 +142,13 @@ public class GameTests
         Assert.Equal(0, Board.score);
 
         Begin(2);
+        Spawn("Star", 2, PlayerAt.y - 3, typeof(Collect));
         GameObject star = Spawn("Star", 0, PlayerAt.y);
         Play("wait 0.02");
         Assert.Equal(100, Board.score);
         Assert.DoesNotContain(star, Engine.objects);
         Spawn("Big Star", 0, PlayerAt.y);
+        Spawn("Enemy", 0, PlayerAt.y, typeof(Collider2D));
         Play("wait 0.02");
         Assert.Equal(300, Board.score);
         Spawn("Fox 2", 0, PlayerAt.y);
@@ -182,9 +186,9 @@ public class GameTests
     public void ScreenLimitWrapsHoldsAndStopsTheGame()
     {
         Begin(1);
-        Play("player -3 18", "wait 0.02");
+        Play("player -3.1 18", "wait 0.04");
         Assert.Equal(2.7f, PlayerAt.x);
-        Play("player 2.7 18", "wait 0.02");
+        Play("player 2.8 18", "wait 0.04");
         Assert.Equal(-3, PlayerAt.x);
         Play("player 0 10", "wait 0.02");
         Assert.Equal(18, PlayerAt.y);

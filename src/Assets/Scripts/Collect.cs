@@ -19,8 +19,11 @@ public class Collect : MonoBehaviour
         mainCam = GameObject.Find("Main Camera");
         camAM = mainCam.GetComponent<CameraAutoMove>();
         scB = scoreB.GetComponent<Scoreboard>();
-        //For distance points
-        InvokeRepeating("DistancePoints", addTime, addTime);
+        //For distance points, the player's alone and not each item's
+        if (GetComponent<ScreenLimit>() != null)
+        {
+            InvokeRepeating("DistancePoints", addTime, addTime);
+        }
     }
 
     // Update is called once per frame
@@ -31,6 +34,7 @@ public class Collect : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D other)
     {
+        scoreValue = 0;
         if (other.tag == "Collectible")
         {
             scoreValue = (50 * PlayerPrefs.GetInt("Current Level"));

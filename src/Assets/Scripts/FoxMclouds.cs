@@ -20,7 +20,7 @@ public class FoxMclouds : MonoBehaviour
         randomCloud = (clouds[Random.Range(0, clouds.Length)]);
 
         //For fox so that his clouds appear in front of the screen itself
-        if (randomCloud == GameObject.Find("Fox 2"))
+        if (randomCloud.name == "Fox 2")
         {
             spawnPosition.x = Random.Range(-3,3);
             spawnPosition.y = transform.position.y - 3.75f;

@@ -18,11 +18,11 @@ public class ScreenLimit : MonoBehaviour
     private void LateUpdate()
     {
         //Limits player movement to x-axis
-        if (transform.position.x <= -3f)
+        if (transform.position.x < -3f)
         {
             transform.position = new Vector3(2.7f, transform.position.y, transform.position.z);
         }
-        else if (transform.position.x >= 2.7f)
+        else if (transform.position.x > 2.7f)
         {
             transform.position = new Vector3(-3f, transform.position.y, transform.position.z);
         }
