@@ -10,7 +10,7 @@ public class Scoreboard : MonoBehaviour
     public int score;
     public int highscore;
 
-    string randomZeros;
+    string leadingZeros;
 
     // Start is called before the first frame update
     void Start()
@@ -50,7 +50,7 @@ public class Scoreboard : MonoBehaviour
         //getting 0s on top
         {
             HowManyZeros(score);
-            scoreText.text = "    Score\n" + randomZeros + score;
+            scoreText.text = "    Score\n" + leadingZeros + score;
         }
 
         PlayerPrefs.SetInt("Score", score);
@@ -61,7 +61,7 @@ public class Scoreboard : MonoBehaviour
         }
 
         HowManyZeros(highscore);
-        highScoreText.text = "High Score\n " + randomZeros + highscore;
+        highScoreText.text = "High Score\n " + leadingZeros + highscore;
         PlayerPrefs.SetInt("Highscore", highscore);
 
     }
@@ -70,35 +70,35 @@ public class Scoreboard : MonoBehaviour
     {
         if (curr >= 0)
         {
-            randomZeros = "0000000";
+            leadingZeros = "0000000";
         }
         if (curr >= 10)
         {
-            randomZeros = "000000";
+            leadingZeros = "000000";
         }
         if (curr >= 100)
         {
-            randomZeros = "00000";
+            leadingZeros = "00000";
         }
         if (curr >= 1000)
         {
-            randomZeros = "0000";
+            leadingZeros = "0000";
         }
         if (curr >= 10000)
         {
-            randomZeros = "000";
+            leadingZeros = "000";
         }
         if (curr >= 100000)
         {
-            randomZeros = "00";
+            leadingZeros = "00";
         }
         if (curr >= 1000000)
         {
-            randomZeros = "0";
+            leadingZeros = "0";
         }
         if (curr >= 10000000)
         {
-            randomZeros = string.Empty;
+            leadingZeros = string.Empty;
         }
     }
 
